@@ -356,7 +356,7 @@ namespace HangoutsNotificator
                                 
                 // The Run entry holds the current executable path, so moving the program requires
                 // toggling auto start again to update it.
-                RegistryKey rkApp = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                RegistryKey rkApp = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 if (this.checkBoxAutoStart.Checked)                     
                     rkApp.SetValue("HangoutsNotificator", Application.ExecutablePath.ToString());                
                 else                 
@@ -479,7 +479,9 @@ namespace HangoutsNotificator
             if (this.checkBoxMinimizeAtStartup.Checked)
             {
                 this.bShowBalloon = true;
-                this.WindowState = FormWindowState.Minimized;
+                // Deferred until the window is mapped; Mono's X11 driver drops a minimize made
+                // inside Shown.
+                this.BeginInvoke((MethodInvoker)(() => this.WindowState = FormWindowState.Minimized));
             }
         }
 
