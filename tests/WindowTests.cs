@@ -22,7 +22,9 @@ namespace HangoutsNotificator.Tests
             Registry.CurrentUser.DeleteSubKeyTree("HangoutsNotificator", false);
         }
 
-        public void Dispose()
+        public void Dispose() => CloseAll();
+
+        internal static void CloseAll()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
         }
