@@ -152,7 +152,7 @@ namespace Mono.WebKit
         /// <summary>A click follows a link's href, or submits the enclosing form from a submit input or button.</summary>
         internal void Click(Node element)
         {
-            string baseUrl = element.Owner.Url;
+            string baseUrl = document.Url;
             if (element.TagName == "A" && element.HasAttribute("href"))
             {
                 Go(new Uri(new Uri(baseUrl), element.GetAttribute("href")).ToString());
