@@ -361,6 +361,7 @@ namespace HangoutsNotificator
                     rkApp.SetValue("HangoutsNotificator", Application.ExecutablePath.ToString());                
                 else                 
                     rkApp.DeleteValue("HangoutsNotificator", false);                
+                rkApp.Close();
             }
         }
 
@@ -440,9 +441,11 @@ namespace HangoutsNotificator
             {
                 this.notifyIcon.Visible = false;
                 Show();                
-                // Setting WindowState to Normal raises Resize, which calls ShowHide(false) again;
-                // that call shows the window once more and does no other harm.
-                this.WindowState = FormWindowState.Normal;
+                // Only a minimized window is restored, so a maximized one stays maximized. Setting
+                // WindowState to Normal raises Resize, which calls ShowHide(false) again; that call
+                // shows the window once more and does no other harm.
+                if (this.WindowState == FormWindowState.Minimized)
+                    this.WindowState = FormWindowState.Normal;
 
                 // for sure that is the window on top
                 TopMost = true;

@@ -115,11 +115,12 @@ namespace HangoutsNotificator.Tests
         public void AutoStartWritesAndDeletesRunValue()
         {
             Hangouts window = Open();
-            RegistryKey run = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            // Opened after each change: on Mono a key handle opened before the program closes its own sees stale values.
+            Func<object> run = () => Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run").GetValue("HangoutsNotificator");
             Find<CheckBox>(window, "checkBoxAutoStart").Checked = true;
-            Assert.Equal(Application.ExecutablePath, run.GetValue("HangoutsNotificator"));
+            Assert.Equal(Application.ExecutablePath, run());
             Find<CheckBox>(window, "checkBoxAutoStart").Checked = false;
-            Assert.Null(run.GetValue("HangoutsNotificator"));
+            Assert.Null(run());
         }
 
         [Fact]
