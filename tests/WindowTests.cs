@@ -116,7 +116,10 @@ namespace HangoutsNotificator.Tests
         {
             Hangouts window = Open();
             // Opened after each change: on Mono a key handle opened before the program closes its own sees stale values.
-            Func<object> run = () => Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run").GetValue("HangoutsNotificator");
+            Func<object> run = () =>
+            {
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run")) return key.GetValue("HangoutsNotificator");
+            };
             Find<CheckBox>(window, "checkBoxAutoStart").Checked = true;
             Assert.Equal(Application.ExecutablePath, run());
             Find<CheckBox>(window, "checkBoxAutoStart").Checked = false;
