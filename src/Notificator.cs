@@ -62,10 +62,10 @@ namespace HangoutsNotificator
                 // Bounds are stored as strings, matching the Int32.Parse in LoadPosition. They are
                 // written only in positioning mode, using the last values cached by Move and
                 // Resize.
-                RegistryData.SetValue("nWindowHeight", (Object)nWindowHeight.ToString());
-                RegistryData.SetValue("nWindowWidth", (Object)nWindowWidth.ToString());
-                RegistryData.SetValue("nWindowTop", (Object)nWindowTop.ToString());
-                RegistryData.SetValue("nWindowLeft", (Object)nWindowLeft.ToString());
+                RegistryData.SetValue("nWindowHeight", nWindowHeight.ToString());
+                RegistryData.SetValue("nWindowWidth", nWindowWidth.ToString());
+                RegistryData.SetValue("nWindowTop", nWindowTop.ToString());
+                RegistryData.SetValue("nWindowLeft", nWindowLeft.ToString());
             }
         }
         private void Notificator_Shown(object sender, EventArgs e)
