@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Media;
 using System.Windows.Forms;
@@ -358,7 +357,7 @@ namespace HangoutsNotificator
                 // toggling auto start again to update it.
                 RegistryKey rkApp = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 if (this.checkBoxAutoStart.Checked)                     
-                    rkApp.SetValue("HangoutsNotificator", Application.ExecutablePath.ToString());                
+                    rkApp.SetValue("HangoutsNotificator", Application.ExecutablePath);                
                 else                 
                     rkApp.DeleteValue("HangoutsNotificator", false);                
                 rkApp.Close();
@@ -544,7 +543,7 @@ namespace HangoutsNotificator
                         // Remembers titles for as long as the notification window stays open, so a
                         // title that repeats pops up only once; NotificationClose clears the list.
                         arrLastReceivedNotification.Add(webBrowser.DocumentTitle);
-                        AddNotification(arrLastReceivedNotification.Last<string>());
+                        AddNotification(arrLastReceivedNotification.Last());
                     }
                 }
             }            
