@@ -23,7 +23,7 @@ namespace HangoutsNotificator
             this.textBoxNick = new System.Windows.Forms.TextBox();
             this.textBoxPass = new System.Windows.Forms.TextBox();
             this.labelNick = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelPass = new System.Windows.Forms.Label();
             this.groupBoxSettings = new System.Windows.Forms.GroupBox();
             this.checkBoxNotificationsSound = new System.Windows.Forms.CheckBox();
             this.checkBoxMinimizeAtStartup = new System.Windows.Forms.CheckBox();
@@ -96,14 +96,14 @@ namespace HangoutsNotificator
             this.labelNick.TabIndex = 6;
             this.labelNick.Text = "Nick";
             // 
-            // label2
+            // labelPass
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(9, 48);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(30, 13);
-            this.label2.TabIndex = 7;
-            this.label2.Text = "Pass";
+            this.labelPass.AutoSize = true;
+            this.labelPass.Location = new System.Drawing.Point(9, 48);
+            this.labelPass.Name = "labelPass";
+            this.labelPass.Size = new System.Drawing.Size(30, 13);
+            this.labelPass.TabIndex = 7;
+            this.labelPass.Text = "Pass";
             // 
             // groupBoxSettings
             // 
@@ -116,7 +116,7 @@ namespace HangoutsNotificator
             this.groupBoxSettings.Controls.Add(this.checkBoxAutoStart);
             this.groupBoxSettings.Controls.Add(this.textBoxNick);
             this.groupBoxSettings.Controls.Add(this.checkBoxAutoLogin);
-            this.groupBoxSettings.Controls.Add(this.label2);
+            this.groupBoxSettings.Controls.Add(this.labelPass);
             this.groupBoxSettings.Controls.Add(this.labelNick);
             this.groupBoxSettings.Controls.Add(this.textBoxPass);
             this.groupBoxSettings.Location = new System.Drawing.Point(1202, 12);
@@ -282,7 +282,7 @@ namespace HangoutsNotificator
         private System.Windows.Forms.TextBox textBoxNick;
         private System.Windows.Forms.TextBox textBoxPass;
         private System.Windows.Forms.Label labelNick;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelPass;
         private System.Windows.Forms.GroupBox groupBoxSettings;
         private System.Windows.Forms.CheckBox checkBoxNotifications;
         private System.Windows.Forms.CheckBox checkBoxHideWhenMinimize;
