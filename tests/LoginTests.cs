@@ -13,7 +13,7 @@ using static HangoutsNotificator.Tests.WindowTests;
 
 namespace HangoutsNotificator.Tests
 {
-    /// <summary>Runs the login, message and connection jobs against the service stand-in, with the
+    /// <summary>Logs in, receives messages and loses the connection against the service stand-in, with the
     /// program's page address mapped to it through the browser engine stand-in's setting.</summary>
     public class LoginTests : IDisposable
     {
